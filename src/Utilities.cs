@@ -36,8 +36,8 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Returns false with path set to an empty string when the hive or the Tomcat 7 key cannot
-        /// be opened.
+        /// Returns false with path set to an empty string when the Tomcat 7 key cannot be opened
+        /// or has no InstallPath value.
         /// </summary>
         public static bool getTomcatInstallationDirectory(out string path)
         {
@@ -47,27 +47,28 @@ namespace Utilities
             try
             {
 
-                // The 64-bit view is asked for first; on a 32-bit system OpenBaseKey falls back to
-                // the 32-bit view itself, so the null checks only guard the rare failure case.
+                // The 64-bit view is asked for first; a 32-bit Tomcat on 64-bit Windows has its key
+                // only in the 32-bit view, so that view is asked when the first lacks the key.
                 localMachineRegistry = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64);
-                if (localMachineRegistry == null)
-                {
-                    localMachineRegistry = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32);
-                }
-
-                if (localMachineRegistry == null)
-                {
-                    return false;
-                }
-
                 rk = localMachineRegistry.OpenSubKey(@"SOFTWARE\Apache Software Foundation\Tomcat\7.0\Tomcat7");
+                if (rk == null)
+                {
+                    localMachineRegistry.Close();
+                    localMachineRegistry = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32);
+                    rk = localMachineRegistry.OpenSubKey(@"SOFTWARE\Apache Software Foundation\Tomcat\7.0\Tomcat7");
+                }
+
                 if (rk == null)
                 {
                     return false;
                 }
-                // A missing InstallPath value makes GetValue return null, so ToString throws here
-                // rather than returning false.
-                path = rk.GetValue("InstallPath").ToString();
+                // A key without an InstallPath value gives null here and counts as not found.
+                object installPath = rk.GetValue("InstallPath");
+                if (installPath == null)
+                {
+                    return false;
+                }
+                path = installPath.ToString();
                 rk.Close();
                 return true;
             }
