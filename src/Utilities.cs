@@ -53,7 +53,6 @@ namespace Utilities
                 rk = localMachineRegistry.OpenSubKey(@"SOFTWARE\Apache Software Foundation\Tomcat\7.0\Tomcat7");
                 if (rk == null)
                 {
-                    localMachineRegistry.Close();
                     localMachineRegistry = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32);
                     rk = localMachineRegistry.OpenSubKey(@"SOFTWARE\Apache Software Foundation\Tomcat\7.0\Tomcat7");
                 }
